@@ -1,0 +1,33 @@
+using GoogleMobileAds.Api;
+using UnityEngine;
+
+
+public class Banner : MonoBehaviour {
+
+	void Start () {
+
+		ShowBanner();
+
+	}
+	
+	
+	void Update () {
+		
+	}
+
+void ShowBanner(){
+
+		string AppId = "ca-app-pub-0000000000000000/0000000000";
+
+		AdRequest request = new AdRequest.Builder().Build();
+
+		BannerView bannerView;
+		// Smart-size banner anchored at the top.
+		bannerView = new BannerView(AppId, AdSize.SmartBanner, AdPosition.Top);
+
+
+
+		bannerView.LoadAd (request);
+
+	}
+}
