@@ -119,11 +119,9 @@ public class JobTests {
 
 	[Fact]
 	public void GarageButtonPlaysItsClips() {
-		GameObject button = new GameObject("GarageButton");
-		Scene.objects.Add(button);
-		Animation animation = button.AddComponent<Animation>();
+		Animation animation = Add<Animation>("GarageButton");
 		animation.clips.UnionWith(new[] { "GarageButtonAnim", "GarageButtonBackAnim" });
-		GarageButtonScript script = button.AddComponent<GarageButtonScript>();
+		GarageButtonScript script = animation.gameObject.AddComponent<GarageButtonScript>();
 		Scene.Frame(0.1f);
 
 		script.GarageButtonAnim();
