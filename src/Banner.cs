@@ -4,6 +4,8 @@ using UnityEngine;
 
 public class Banner : MonoBehaviour {
 
+	BannerView bannerView;
+
 	void Start () {
 
 		ShowBanner();
@@ -15,13 +17,16 @@ public class Banner : MonoBehaviour {
 		
 	}
 
+	void OnDestroy () {
+		bannerView.Destroy();
+	}
+
 void ShowBanner(){
 
 		string AppId = "ca-app-pub-0000000000000000/0000000000";
 
 		AdRequest request = new AdRequest.Builder().Build();
 
-		BannerView bannerView;
 		// Smart-size banner anchored at the top.
 		bannerView = new BannerView(AppId, AdSize.SmartBanner, AdPosition.Top);
 

@@ -26,6 +26,10 @@ public class Interstitial :  MonoBehaviour{
 
 	}
 
+	void OnDestroy () {
+		interstitial.Destroy();
+	}
+
 
 public void showInterstitialAd(){
 

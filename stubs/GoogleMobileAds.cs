@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in: there is no ad network here, so an ad loads at once,
-// a banner is shown by printing it, and an interstitial prints that it is shown, then closes.
+// a banner is shown by printing it, and an interstitial prints that it is shown, then closes. Each
+// prints when it is destroyed.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -31,6 +32,10 @@ namespace GoogleMobileAds.Api {
 		public void LoadAd(AdRequest request) {
 			Console.WriteLine("Banner " + adUnitId + " shown: " + adSize + " at " + position);
 		}
+
+		public void Destroy() {
+			Console.WriteLine("Banner " + adUnitId + " destroyed");
+		}
 	}
 
 	public class InterstitialAd {
@@ -49,6 +54,10 @@ namespace GoogleMobileAds.Api {
 
 		public bool IsLoaded() {
 			return loaded;
+		}
+
+		public void Destroy() {
+			Console.WriteLine("Interstitial " + adUnitId + " destroyed");
 		}
 
 		// The user closes it at once.

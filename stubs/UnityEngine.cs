@@ -174,7 +174,11 @@ namespace UnityEngine {
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 		internal static float time;
 
+		// Unloads the scene: OnDestroy for each behaviour that started.
 		public static void Clear() {
+			foreach (MonoBehaviour behaviour in started) {
+				Call(behaviour, "OnDestroy");
+			}
 			objects.Clear();
 			invokes.Clear();
 			started.Clear();

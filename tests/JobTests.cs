@@ -131,14 +131,16 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void BannerIsRequestedSmartSizeAtTheTopAtStart() {
+	public void BannerIsRequestedSmartSizeAtTheTopAtStartAndDestroyedWithTheScene() {
 		Add<Banner>("Banner");
 		Scene.Frame(0.1f);
 		Assert.Contains("SmartBanner at Top", output.ToString());
+		Scene.Clear();
+		Assert.Equal(1, Count("Banner ca-app-pub-0000000000000000/0000000000 destroyed"));
 	}
 
 	[Fact]
-	public void InterstitialIsShownOnceThreeSecondsAfterTheFirstFrame() {
+	public void InterstitialIsShownOnceThreeSecondsAfterTheFirstFrameAndDestroyedWithTheScene() {
 		Add<Interstitial>("Interstitial");
 		Run(12, 0.25f);
 		Assert.Equal(1, Count("AD LOADED XXX"));
@@ -147,5 +149,7 @@ public class JobTests {
 		Assert.Equal(1, Count("SHOW AD XXX"));
 		Run(40, 0.25f);
 		Assert.Equal(1, Count("SHOW AD XXX"));
+		Scene.Clear();
+		Assert.Equal(1, Count("Interstitial ca-app-pub-0000000000000000/0000000000 destroyed"));
 	}
 }
