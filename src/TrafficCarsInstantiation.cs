@@ -12,8 +12,8 @@ public class TrafficCarsInstantiation : MonoBehaviour{
 
 	float time;
 	int timeInt;
-	float CarXx;
-	float CarZz;
+	float CarX;
+	float CarZ;
 	bool OnlyOneCar = true;
 
 	void Start () {
@@ -24,7 +24,7 @@ public class TrafficCarsInstantiation : MonoBehaviour{
 	void Update () {
 		
 
-		CarZz = this.transform.position.z;
+		CarZ = this.transform.position.z;
 		time += Time.deltaTime;
 		// Rounded seconds stay a multiple of 10 for about a second, including the first
 		// half-second.
@@ -35,13 +35,13 @@ public class TrafficCarsInstantiation : MonoBehaviour{
 				// The integer maximum is exclusive, so this picks one of four lane x positions.
 				switch(UnityEngine.Random.Range(0,4))
 				{
-				case 0:CarXx = 2.64f;
+				case 0:CarX = 2.64f;
 					break;
-				case 1:CarXx = 1.03f;
+				case 1:CarX = 1.03f;
 					break;
-				case 2:CarXx = -0.87f;
+				case 2:CarX = -0.87f;
 					break;
-				case 3:CarXx = -2.40f;
+				case 3:CarX = -2.40f;
 					break;
 
 				}
@@ -50,22 +50,22 @@ public class TrafficCarsInstantiation : MonoBehaviour{
 				switch(UnityEngine.Random.Range(0, 9))
 				{
 				// Spawns 50 units ahead of this object; each y suits its prefab.
-				case 0: Instantiate(TrafficCars[0], new Vector3(CarXx, .889f, CarZz+50), Quaternion.Euler(0f, 0f,0f));
+				case 0: Instantiate(TrafficCars[0], new Vector3(CarX, .889f, CarZ+50), Quaternion.Euler(0f, 0f,0f));
 					break;
-				case 1: Instantiate(TrafficCars[1], new Vector3(CarXx, .932f, CarZz+50), Quaternion.Euler(0f, 180f,0f));
+				case 1: Instantiate(TrafficCars[1], new Vector3(CarX, .932f, CarZ+50), Quaternion.Euler(0f, 180f,0f));
 					break;
-				case 2:Instantiate(TrafficCars[2], new Vector3(CarXx, .926f, CarZz+50), Quaternion.Euler(0f, 180f, 0f));
+				case 2:Instantiate(TrafficCars[2], new Vector3(CarX, .926f, CarZ+50), Quaternion.Euler(0f, 180f, 0f));
 					break;
-				case 3: Instantiate(TrafficCars[3], new Vector3(CarXx, .939f, CarZz+50), Quaternion.Euler(0f, 180f, 0f));
+				case 3: Instantiate(TrafficCars[3], new Vector3(CarX, .939f, CarZ+50), Quaternion.Euler(0f, 180f, 0f));
 					break;
-				case 4: Instantiate(TrafficCars[4], new Vector3(CarXx, .920f, CarZz+50), Quaternion.Euler(0f, 180f, 0f));
+				case 4: Instantiate(TrafficCars[4], new Vector3(CarX, .920f, CarZ+50), Quaternion.Euler(0f, 180f, 0f));
 					break;
-				case 5:Instantiate(TrafficCars[5], new Vector3(CarXx, .943f, CarZz+50), Quaternion.Euler(0f, 180f, 0f));
+				case 5:Instantiate(TrafficCars[5], new Vector3(CarX, .943f, CarZ+50), Quaternion.Euler(0f, 180f, 0f));
 					break;
-				case 6:Instantiate(TrafficCars[6], new Vector3(CarXx, .981f, CarZz+50), Quaternion.Euler(0f, 0f, 0f));
+				case 6:Instantiate(TrafficCars[6], new Vector3(CarX, .981f, CarZ+50), Quaternion.Euler(0f, 0f, 0f));
 					break;
 				
-				case 7:Instantiate(TrafficCars[7], new Vector3(CarXx, .679f, CarZz+50), Quaternion.Euler(0f, 0f, 0f));
+				case 7:Instantiate(TrafficCars[7], new Vector3(CarX, .679f, CarZ+50), Quaternion.Euler(0f, 0f, 0f));
 					break;
 				default:
 					break;
