@@ -23,12 +23,12 @@ public class Banner : MonoBehaviour {
 
 void ShowBanner(){
 
-		string AppId = "ca-app-pub-0000000000000000/0000000000";
+		string AdUnitId = "ca-app-pub-0000000000000000/0000000000";
 
 		AdRequest request = new AdRequest.Builder().Build();
 
 		// Smart-size banner anchored at the top.
-		bannerView = new BannerView(AppId, AdSize.SmartBanner, AdPosition.Top);
+		bannerView = new BannerView(AdUnitId, AdSize.SmartBanner, AdPosition.Top);
 
 
 

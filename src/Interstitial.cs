@@ -43,8 +43,8 @@ public void showInterstitialAd(){
 
 	void RequestInterstitialAds()
     {
-        string AppId = "ca-app-pub-0000000000000000/0000000000";
-        interstitial = new InterstitialAd(AppId);
+        string AdUnitId = "ca-app-pub-0000000000000000/0000000000";
+        interstitial = new InterstitialAd(AdUnitId);
         AdRequest request = new AdRequest.Builder().Build();
  
 
