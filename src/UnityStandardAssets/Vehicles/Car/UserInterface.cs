@@ -50,11 +50,11 @@ namespace UnityStandardAssets.Vehicles.Car {
 
 			}
 			// Shown speed is three times CurrentSpeed, so 20 displays as 60.
-			SpeedText.text = string.Empty + (3*carController.CurrentSpeed).ToString("F0");
-			GoldNoText.text = string.Empty + GoldNo.ToString("F0");
-			DistanceText.text = string.Empty + Distance.ToString("F0");
-			TimeText.text = string.Empty + Duration.ToString("F0");
-			MaxSpeedText.text = string.Empty + (3*MaxSpeed).ToString("F0");
+			SpeedText.text = (3*carController.CurrentSpeed).ToString("F0");
+			GoldNoText.text = GoldNo.ToString("F0");
+			DistanceText.text = Distance.ToString("F0");
+			TimeText.text = Duration.ToString("F0");
+			MaxSpeedText.text = (3*MaxSpeed).ToString("F0");
 		}
 
 		public void SaveTheGame()
